@@ -74,6 +74,7 @@ public class scriptMain : MonoBehaviour {
 					audio.Play();
 					
 					GameObject bb = GameObject.Find(hit.collider.gameObject.name);
+						bb.collider.enabled = false;
 						buckAnimB = (Animator)bb.GetComponent(typeof(Animator));
 						buckAnimB.animation.Play("BucketDrop");
 						life--;

@@ -53,7 +53,11 @@ public class GameTests {
 		WaitFor("bucketBlue1");
 		Assert.Equal("Player plays bucket01\nGame sounds\nbucketBlue1 plays BucketDrop\nScene_001: 10 |  = 2\n", Play("click 540 860"));
 		Assert.Equal("Player plays idle01\nScene_001: 10 |  = 2\n", Play("click 540 1260"));
-		Assert.EndsWith("Scene_001: GAME OVER! | 10 |  = 0\n", Play("click 540 860", "click 540 860"));
+		Assert.Equal("Scene_001: 10 |  = 2\n", Play("click 540 860"));
+		WaitFor("bucketBlue1");
+		Play("click 540 860");
+		WaitFor("bucketBlue1");
+		Assert.EndsWith("Scene_001: GAME OVER! | 10 |  = 0\n", Play("click 540 860"));
 		Assert.Equal(10, PlayerPrefs.GetInt("SCORE"));
 		Assert.EndsWith("Scene_001: GAME OVER! | 10 |  = 0\n", Play("wait 0.45"));
 		Assert.Equal("Scene_002: Score = 10\n", Play("wait 0.1"));
