@@ -13,8 +13,6 @@ public class scriptMainMenu : MonoBehaviour {
 	
 	void OnGUI(){
 			
-		float w = Screen.width;
-			
 		GUI.DrawTexture (new Rect(0, 0, Screen.width, Screen.height), background);
 		
 		// Play goes through Scene_Load rather than straight to Scene_001.
