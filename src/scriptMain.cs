@@ -56,11 +56,11 @@ public class scriptMain : MonoBehaviour {
 					
 					// Lookup by name returns the first object with that name, so bucket instances
 					// need distinct names to hit the tapped one.
-					GameObject aa = GameObject.Find(hit.collider.gameObject.name);
+					GameObject redBucket = GameObject.Find(hit.collider.gameObject.name);
 						// Disabling the collider stops a second tap on the same bucket scoring
 						// again.
-						aa.collider.enabled = false;
-						buckAnimR = (Animator)aa.GetComponent(typeof(Animator));
+						redBucket.collider.enabled = false;
+						buckAnimR = (Animator)redBucket.GetComponent(typeof(Animator));
 						buckAnimR.animation.Play("WaterDrop");
 						// Each correct tap adds 10, so difficulty steps come at 6, 18, 30 and 60
 						// taps.
@@ -73,9 +73,9 @@ public class scriptMain : MonoBehaviour {
 					anim.animation.Play("bucket01");
 					audio.Play();
 					
-					GameObject bb = GameObject.Find(hit.collider.gameObject.name);
-						bb.collider.enabled = false;
-						buckAnimB = (Animator)bb.GetComponent(typeof(Animator));
+					GameObject blueBucket = GameObject.Find(hit.collider.gameObject.name);
+						blueBucket.collider.enabled = false;
+						buckAnimB = (Animator)blueBucket.GetComponent(typeof(Animator));
 						buckAnimB.animation.Play("BucketDrop");
 						life--;
 						
