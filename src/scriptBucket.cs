@@ -9,14 +9,14 @@ public class scriptBucket : MonoBehaviour {
 	
 	public GameObject[] bucketo;
 	public int scoreSave;
-	private float seco;
+	private float hideTime;
 	private int bucketCount;
 	
 	// Use this for initialization
 	void Start () {
 		collider.enabled = true;
 		renderer.enabled = true;
-		seco = Time.time + 1.5f;
+		hideTime = Time.time + 1.5f;
 		bucketCount = 2;
 		
 	}
@@ -35,8 +35,8 @@ public class scriptBucket : MonoBehaviour {
 		if(scoreSave >= 600)
 			bucketCount = 6;
 		
-		if(Time.time >= seco){
-			seco = Time.time + 1.5f;
+		if(Time.time >= hideTime){
+			hideTime = Time.time + 1.5f;
 			renderer.enabled = false;
 		
 			StartCoroutine(Created());
